@@ -1,0 +1,144 @@
+using System;
+using System.Runtime;
+using System.Runtime.InteropServices;
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices.ComTypes;
+using System.Collections;
+
+#pragma warning disable 0108
+namespace JaltaVia 
+{
+	#region Structs
+
+	#endregion
+
+	#region Enums
+	[Guid("A01BD224-35E8-4321-820D-D81F8908BBC8")]
+	public enum lCondition
+	{
+		/// <summary>
+		/// The numeric values cross the COM boundary and must stay as they are.
+		/// </summary>
+		CON_PROGRAMMER = 0,
+		CON_END_USER = 1,
+		CON_BOTH = 2
+	}
+
+	#endregion
+
+	#region Delegates
+
+	#endregion
+
+	#region Interfaces
+
+	#region JaltaVia
+	[ComImport()]
+	[TypeLibType(((short)(TypeLibTypeFlags.FHidden | TypeLibTypeFlags.FDual | TypeLibTypeFlags.FNonExtensible | TypeLibTypeFlags.FDispatchable)))] 
+	[Guid("FE151C71-A00A-413A-8F30-A48A8DA498FB")]
+	public interface _JaltaVia
+	{
+		/// <summary>
+		/// The DispIds must match the same members on JaltaViaClass, since late-bound calls go
+		/// through these numbers.
+		/// </summary>
+		[DispId(1610809352)]
+		[MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)] 
+		bool bGetThisLicAvailable();
+
+		[DispId(1610809360)]
+		[MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)] 
+		bool bGetLicenseStatus();
+	}
+
+	#endregion
+
+	#endregion
+
+	#region CoClasses
+
+	#region JaltaViaClass
+	[CoClass(typeof(JaltaViaClass))]
+	public interface JaltaVia : _JaltaVia
+	{ 
+	}
+
+	[TypeLibType(TypeLibTypeFlags.FLicensed | TypeLibTypeFlags.FControl)] 
+	[ClassInterface(ClassInterfaceType.None)]
+	[ComSourceInterfaces("JaltaVia.__JaltaVia\0\0")]
+	[ComImport()]
+	[Guid("56599AAB-C4BF-46B9-98A5-3A9DF7C60AFC")]
+	public class JaltaViaClass : _JaltaVia, JaltaVia, __JaltaVia_Event
+	{
+		[DispId(1610809352)]
+		[MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)] 
+		public virtual extern bool bGetThisLicAvailable();
+
+		[DispId(1610809360)]
+		[MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)] 
+		public virtual extern bool bGetLicenseStatus();
+	}
+
+	#endregion
+
+	#endregion
+
+	#region EventArgs
+
+	#endregion
+
+	#region EventProviders
+	[ClassInterface(ClassInterfaceType.None)]
+	internal sealed class __JaltaVia_SinkHelper : __JaltaVia
+	{
+		/// <summary>
+		/// Zero means no advise cookie is held yet.
+		/// </summary>
+		public int m_dwCookie;
+ 
+		internal __JaltaVia_SinkHelper ()
+		{    
+			m_dwCookie = 0;
+		}
+	}
+
+	internal sealed partial class __JaltaVia_EventProvider : __JaltaVia_Event, IDisposable
+	{
+		private UCOMIConnectionPointContainer m_ConnectionPointContainer;
+		private ArrayList m_aEventSinkHelpers;
+		private UCOMIConnectionPoint m_ConnectionPoint;
+	 
+		/// <summary>
+		/// Runs lazily, so the connection point and the sink list exist only after Init has been
+		/// called.
+		/// </summary>
+		private void Init ()
+		{
+			UCOMIConnectionPoint tmp = null;
+			// The byte array fills the GUID's fields in little-endian order for the first three
+			// parts, so its printed form differs from the byte order written here.
+			Guid tmp_guid = new Guid(new byte[] {0x80, 0xed, 0x8b, 0xd3, 0xf6, 0xea, 0x26, 0x4f, 0xab, 0x24, 0x8b, 0x8f, 0x2d, 0x29, 0x39, 0x7c});
+			m_ConnectionPointContainer.FindConnectionPoint(ref tmp_guid, out tmp);
+			m_ConnectionPoint = (UCOMIConnectionPoint)tmp;
+			m_aEventSinkHelpers = new ArrayList();
+		}
+		 
+		public __JaltaVia_EventProvider(Object container)
+		{
+			// The cast throws InvalidCastException at construction unless the COM object exposes a
+			// connection point container.
+			m_ConnectionPointContainer = (UCOMIConnectionPointContainer)container;
+		}
+
+		public void Dispose()
+		{
+			// Finalize is shared with the finalizer; SuppressFinalize follows so that cleanup is
+			// not run a second time by the collector.
+			Finalize();
+			System.GC.SuppressFinalize(this);
+		}
+	}
+
+	#endregion
+}
+#pragma warning restore 0108

@@ -85,6 +85,7 @@ namespace NorleBex
     [ComVisibleAttribute(false)]
     public delegate void __Subclassing_MessageEventHandler([In] int Msg, [In] int wp, [In] int lp, [In] int hwnd);
 
+    [ComEventInterface(typeof(__Subclassing), typeof(__Subclassing_EventProvider))]
     public interface __Subclassing_Event {
         void add_Message(__Subclassing_MessageEventHandler handler);
         void remove_Message(__Subclassing_MessageEventHandler handler);
@@ -158,7 +159,9 @@ namespace NorleBex
         public void remove_Message(__Subclassing_MessageEventHandler handler) {
             System.Threading.Monitor.Enter(this);
             try {
-                // If no handler was ever added, the list is still null and this line throws.
+                if ((this.m_aEventSinkHelpers == null)) {
+                    return;
+                }
                 int count = m_aEventSinkHelpers.Count;
                 for (int i = 0; (i < count); i = (i + 1)) {
                     __Subclassing_SinkHelper helper = ((__Subclassing_SinkHelper)(this.m_aEventSinkHelpers[i]));

@@ -46,11 +46,17 @@ namespace JaldaNo
     {
         void _VtblGap7_482();
 
+        [DispId(1745027072)]
+        int lYear { get; set; }
+
         [DispId(1745027073)]
         void set_lState([In] enumState p0);
 
         [DispId(1745027073)]
         int get_lState();
+
+        [DispId(1745027074)]
+        bool bDynamicYearState { get; set; }
 
         [DispId(1610809347)]
         DateTime dtHoliday([In, Out, Optional, DefaultParameterValue((enumGermanLegalHolidays) (-1))] ref enumGermanLegalHolidays enumIndexGE, [In, Out, Optional, DefaultParameterValue((enumUSLegalHolidays) (-1))] ref enumUSLegalHolidays enumIndexUS);
@@ -84,7 +90,6 @@ namespace JaldaNo
     [ComImport()]
     [CoClass(typeof(uscHolidayClass))]
     [Guid("DF241926-A19B-4CD0-9767-7723CA315512")]
-    [ComSourceInterfaces("JaldaNo.__uscHoliday\0\0")]
     public interface uscHoliday : _uscHoliday, __uscHoliday_Event
     {
     }
@@ -96,11 +101,19 @@ namespace JaldaNo
     [ComSourceInterfaces("JaldaNo.__uscHoliday\0\0")]
     public class uscHolidayClass : _uscHoliday, uscHoliday, __uscHoliday_Event
     {
+        public virtual extern void _VtblGap7_482();
+
+        [DispId(1745027072)]
+        public virtual extern int lYear { get; set; }
+
         [DispId(1745027073)]
         public virtual extern void set_lState([In] enumState p0);
 
         [DispId(1745027073)]
         public virtual extern int get_lState();
+
+        [DispId(1745027074)]
+        public virtual extern bool bDynamicYearState { get; set; }
 
         [DispId(1610809347)]
         public virtual extern DateTime dtHoliday([In, Out, Optional, DefaultParameterValue((enumGermanLegalHolidays)(-1))] ref enumGermanLegalHolidays enumIndexGE, [In, Out, Optional, DefaultParameterValue((enumUSLegalHolidays)(-1))] ref enumUSLegalHolidays enumIndexUS);

@@ -42,6 +42,78 @@ namespace JaltaVia
 		/// The DispIds must match the same members on JaltaViaClass, since late-bound calls go
 		/// through these numbers.
 		/// </summary>
+		[DispId(0x68030000)]
+		int lOneTimeOf
+		{
+			[MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)]
+			get;
+			[MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)]
+			set;
+		}
+
+		[DispId(0x68030001)]
+		string sProgram
+		{
+			[MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)]
+			get;
+			[MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)]
+			set;
+		}
+
+		[DispId(0x68030002)]
+		int lInterval
+		{
+			[MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)]
+			get;
+			[MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)]
+			set;
+		}
+
+		[DispId(0x68030003)]
+		stdole.StdPicture picoMessage
+		{
+			[MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)]
+			get;
+			[MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)]
+			set;
+		}
+
+		[DispId(0x68030004)]
+		string sURL
+		{
+			[MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)]
+			get;
+			[MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)]
+			set;
+		}
+
+		[DispId(0x68030005)]
+		string sLicenseText
+		{
+			[MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)]
+			get;
+			[MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)]
+			set;
+		}
+
+		[DispId(0x68030006)]
+		bool bShowOnceAtRuntime
+		{
+			[MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)]
+			get;
+			[MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)]
+			set;
+		}
+
+		[DispId(0x68030007)]
+		int lCondition
+		{
+			[MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)]
+			get;
+			[MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)]
+			set;
+		}
+
 		[DispId(1610809352)]
 		[MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)] 
 		bool bGetThisLicAvailable();
@@ -49,6 +121,23 @@ namespace JaltaVia
 		[DispId(1610809360)]
 		[MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)] 
 		bool bGetLicenseStatus();
+	}
+
+	#endregion
+
+	#region __JaltaVia
+	[ComImport()]
+	[TypeLibType(((short)(TypeLibTypeFlags.FHidden | TypeLibTypeFlags.FDispatchable)))]
+	[Guid("D38BED80-EAF6-4F26-AB24-8B8F2D29397C")]
+	[InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
+	public interface __JaltaVia
+	{
+	}
+
+	[ComEventInterface(typeof(__JaltaVia), typeof(__JaltaVia_EventProvider))]
+	[TypeLibType(((short)(TypeLibTypeFlags.FHidden)))]
+	public interface __JaltaVia_Event
+	{
 	}
 
 	#endregion
@@ -70,6 +159,78 @@ namespace JaltaVia
 	[Guid("56599AAB-C4BF-46B9-98A5-3A9DF7C60AFC")]
 	public class JaltaViaClass : _JaltaVia, JaltaVia, __JaltaVia_Event
 	{
+		[DispId(0x68030000)]
+		public virtual extern int lOneTimeOf
+		{
+			[MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)]
+			get;
+			[MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)]
+			set;
+		}
+
+		[DispId(0x68030001)]
+		public virtual extern string sProgram
+		{
+			[MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)]
+			get;
+			[MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)]
+			set;
+		}
+
+		[DispId(0x68030002)]
+		public virtual extern int lInterval
+		{
+			[MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)]
+			get;
+			[MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)]
+			set;
+		}
+
+		[DispId(0x68030003)]
+		public virtual extern stdole.StdPicture picoMessage
+		{
+			[MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)]
+			get;
+			[MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)]
+			set;
+		}
+
+		[DispId(0x68030004)]
+		public virtual extern string sURL
+		{
+			[MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)]
+			get;
+			[MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)]
+			set;
+		}
+
+		[DispId(0x68030005)]
+		public virtual extern string sLicenseText
+		{
+			[MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)]
+			get;
+			[MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)]
+			set;
+		}
+
+		[DispId(0x68030006)]
+		public virtual extern bool bShowOnceAtRuntime
+		{
+			[MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)]
+			get;
+			[MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)]
+			set;
+		}
+
+		[DispId(0x68030007)]
+		public virtual extern int lCondition
+		{
+			[MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)]
+			get;
+			[MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)]
+			set;
+		}
+
 		[DispId(1610809352)]
 		[MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)] 
 		public virtual extern bool bGetThisLicAvailable();

@@ -144,7 +144,7 @@ namespace AxJaldaNo
             {
                 throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("get_lState", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            return this.ocx.lState;
+            return this.ocx.get_lState();
         }
 
         public virtual void set_lState(JaldaNo.enumState param0)
@@ -153,7 +153,7 @@ namespace AxJaldaNo
             {
                 throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("set_lState", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            this.ocx.lState = param0;
+            this.ocx.set_lState(param0);
         }
 
         /// <summary>

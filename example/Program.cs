@@ -1,7 +1,6 @@
 using System;
 using System.Drawing;
 using System.Globalization;
-using System.Reflection;
 using System.Windows.Forms;
 using JaldaNo;
 
@@ -13,24 +12,14 @@ namespace Example
     /// </summary>
     internal static class Program
     {
-        /// <summary>
-        /// The container's part, which Mono's AxHost never does: hand the control its component.
-        /// </summary>
-        private static T Host<T>(T control, object component) where T : AxHost
-        {
-            typeof(AxHost).GetField("instance", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(control, component);
-            typeof(T).GetMethod("AttachInterfaces", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(control, null);
-            return control;
-        }
-
         [STAThread]
         private static void Main(string[] args)
         {
             CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
             Form form = new Form();
             form.Show();
-            AxJaldaNo.AxuscHoliday holiday = Host(new AxJaldaNo.AxuscHoliday(), new Stubs.uscHolidayStub());
-            AxJaltaVia.AxJaltaVia licence = Host(new AxJaltaVia.AxJaltaVia(), new Stubs.JaltaViaStub());
+            AxJaldaNo.AxuscHoliday holiday = Stubs.AxContainer.Attach(new AxJaldaNo.AxuscHoliday(), new Stubs.uscHolidayStub());
+            AxJaltaVia.AxJaltaVia licence = Stubs.AxContainer.Attach(new AxJaltaVia.AxJaltaVia(), new Stubs.JaltaViaStub());
 
             holiday.lYear = (args.Length > 0) ? int.Parse(args[0]) : DateTime.Today.Year;
             enumGermanLegalHolidays easter = enumGermanLegalHolidays.GE_EASTER, noGerman = (enumGermanLegalHolidays)(-1);

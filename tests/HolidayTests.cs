@@ -7,7 +7,7 @@ namespace Tests
 {
     public class HolidayTests
     {
-        private readonly AxuscHoliday holiday = Host.Attach(new AxuscHoliday(), new Stubs.uscHolidayStub());
+        private readonly AxuscHoliday holiday = Stubs.AxContainer.Attach(new AxuscHoliday(), new Stubs.uscHolidayStub());
 
         private enumGermanLegalHolidays noGerman = (enumGermanLegalHolidays)(-1);
         private enumUSLegalHolidays noUS = (enumUSLegalHolidays)(-1);

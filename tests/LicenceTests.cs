@@ -4,7 +4,7 @@ namespace Tests
 {
     public class LicenceTests
     {
-        private readonly AxJaltaVia.AxJaltaVia licence = Host.Attach(new AxJaltaVia.AxJaltaVia(), new Stubs.JaltaViaStub());
+        private readonly AxJaltaVia.AxJaltaVia licence = Stubs.AxContainer.Attach(new AxJaltaVia.AxJaltaVia(), new Stubs.JaltaViaStub());
 
         [Fact]
         public void LicenceIsRefused()

@@ -1,13 +1,11 @@
+// Stand-in for the container's part that Mono's AxHost never does, since it creates no control off
+// Windows: it hands the control its component and calls the control's AttachInterfaces.
 using System.Reflection;
 using System.Windows.Forms;
 
-namespace Tests
+namespace Stubs
 {
-    /// <summary>
-    /// Does a container's part: Mono's AxHost never creates the control, so its private field
-    /// instance gets the component and the control's AttachInterfaces is called by hand.
-    /// </summary>
-    internal static class Host
+    public static class AxContainer
     {
         public static T Attach<T>(T control, object component) where T : AxHost
         {

@@ -71,22 +71,18 @@ namespace Stubs
         {
             if (this.state == enumState.GERMANY)
             {
-                foreach (enumGermanLegalHolidays holiday in Enum.GetValues(typeof(enumGermanLegalHolidays)))
-                {
-                    if (this.GermanHoliday(holiday, dtDate.Year) == dtDate.Date)
-                    {
-                        return holiday.ToString().Substring(3);
-                    }
-                }
+                return HolidayName<enumGermanLegalHolidays>(this.GermanHoliday, dtDate);
             }
-            else
+            return HolidayName<enumUSLegalHolidays>(this.USHoliday, dtDate);
+        }
+
+        private static string HolidayName<T>(Func<T, int, DateTime> dateOf, DateTime dtDate)
+        {
+            foreach (T holiday in Enum.GetValues(typeof(T)))
             {
-                foreach (enumUSLegalHolidays holiday in Enum.GetValues(typeof(enumUSLegalHolidays)))
+                if (dateOf(holiday, dtDate.Year) == dtDate.Date)
                 {
-                    if (this.USHoliday(holiday, dtDate.Year) == dtDate.Date)
-                    {
-                        return holiday.ToString().Substring(3);
-                    }
+                    return holiday.ToString().Substring(3);
                 }
             }
             return "";

@@ -89,7 +89,7 @@ namespace JaldaNo
 
     [ComImport()]
     [CoClass(typeof(uscHolidayClass))]
-    [Guid("DF241926-A19B-4CD0-9767-7723CA315512")]
+    [Guid("D6136414-3317-4577-99EA-6416D6B43AF7")]
     public interface uscHoliday : _uscHoliday, __uscHoliday_Event
     {
     }

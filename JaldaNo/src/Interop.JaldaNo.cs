@@ -40,7 +40,7 @@ namespace JaldaNo
     }
 
     [ComImport()]
-    [TypeLibType((short)4304)]
+    [TypeLibType(TypeLibTypeFlags.FHidden | TypeLibTypeFlags.FDual | TypeLibTypeFlags.FNonExtensible | TypeLibTypeFlags.FDispatchable)]
     [Guid("D6136414-3317-4577-99EA-6416D6B43AF7")]
     public interface _uscHoliday
     {
@@ -95,8 +95,8 @@ namespace JaldaNo
     }
 
     [ComImport()]
-    [ClassInterface((short)0)]
-    [TypeLibType((short)36)]
+    [ClassInterface(ClassInterfaceType.None)]
+    [TypeLibType(TypeLibTypeFlags.FLicensed | TypeLibTypeFlags.FControl)]
     [Guid("DF241926-A19B-4CD0-9767-7723CA315512")]
     [ComSourceInterfaces("JaldaNo.__uscHoliday\0\0")]
     public class uscHolidayClass : _uscHoliday, uscHoliday, __uscHoliday_Event
@@ -134,18 +134,18 @@ namespace JaldaNo
 
     [ComImport()]
     [ComConversionLoss()]
-    [TypeLibType((short)4096)]
+    [TypeLibType(TypeLibTypeFlags.FDispatchable)]
     [Guid("B381C09B-70A6-40AD-B497-AC3C2CD18B45")]
-    [InterfaceType((short)2)]
+    [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
     public interface __uscHoliday
     {
     }
 
     [ComEventInterface(typeof(__uscHoliday), typeof(__uscHoliday_SinkHelper))]
     [ComConversionLoss()]
-    [TypeLibType((short)4112)]
+    [TypeLibType(TypeLibTypeFlags.FHidden | TypeLibTypeFlags.FDispatchable)]
     [Guid("D39309D4-311E-4355-8EC1-3E3EC068C621")]
-    [InterfaceType((short)2)]
+    [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
     public interface __uscHoliday_Event
     {
     }

@@ -34,7 +34,7 @@ namespace JaltaVia
 
 	#region JaltaVia
 	[ComImport()]
-	[TypeLibType(((short)(TypeLibTypeFlags.FHidden | TypeLibTypeFlags.FDual | TypeLibTypeFlags.FNonExtensible | TypeLibTypeFlags.FDispatchable)))] 
+	[TypeLibType(TypeLibTypeFlags.FHidden | TypeLibTypeFlags.FDual | TypeLibTypeFlags.FNonExtensible | TypeLibTypeFlags.FDispatchable)] 
 	[Guid("FE151C71-A00A-413A-8F30-A48A8DA498FB")]
 	public interface _JaltaVia
 	{
@@ -127,7 +127,7 @@ namespace JaltaVia
 
 	#region __JaltaVia
 	[ComImport()]
-	[TypeLibType(((short)(TypeLibTypeFlags.FHidden | TypeLibTypeFlags.FDispatchable)))]
+	[TypeLibType(TypeLibTypeFlags.FHidden | TypeLibTypeFlags.FDispatchable)]
 	[Guid("D38BED80-EAF6-4F26-AB24-8B8F2D29397C")]
 	[InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
 	public interface __JaltaVia
@@ -135,7 +135,7 @@ namespace JaltaVia
 	}
 
 	[ComEventInterface(typeof(__JaltaVia), typeof(__JaltaVia_EventProvider))]
-	[TypeLibType(((short)(TypeLibTypeFlags.FHidden)))]
+	[TypeLibType(TypeLibTypeFlags.FHidden)]
 	public interface __JaltaVia_Event
 	{
 	}

@@ -138,7 +138,7 @@ namespace AxJaltaVia
                 // The component holds an OLE picture, and GetPictureFromIPicture converts it to a
                 // managed Image on every get. Each read therefore returns a newly converted object
                 // rather than the one that was assigned.
-                return ((System.Drawing.Image)(System.Windows.Forms.AxHost.GetPictureFromIPicture(this.ocx.picoMessage)));
+                return System.Windows.Forms.AxHost.GetPictureFromIPicture(this.ocx.picoMessage);
             }
             set
             {

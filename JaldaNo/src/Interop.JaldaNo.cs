@@ -176,10 +176,8 @@ namespace JaldaNo
 
         private void Init()
         {
-            UCOMIConnectionPoint rCP = null;
             Guid IID___uscHoliday_Event = new Guid(new byte[] { 0xba, 0x1b, 0x10, 0x29, 0xe1, 0x31, 0x98, 0x41, 170, 182, 0x31, 0xf1, 0xc0, 0x88, 4, 0x87 });
-            this.m_ConnectionPointContainer.FindConnectionPoint(ref IID___uscHoliday_Event, out rCP);
-            this.m_ConnectionPoint = (UCOMIConnectionPoint) rCP;
+            this.m_ConnectionPointContainer.FindConnectionPoint(ref IID___uscHoliday_Event, out this.m_ConnectionPoint);
             this.m_aEventSinkHelpers = new ArrayList();
         }
 

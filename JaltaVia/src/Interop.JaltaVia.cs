@@ -275,12 +275,8 @@ namespace JaltaVia
 		/// </summary>
 		private void Init ()
 		{
-			UCOMIConnectionPoint tmp = null;
-			// The byte array fills the GUID's fields in little-endian order for the first three
-			// parts, so its printed form differs from the byte order written here.
-			Guid tmp_guid = new Guid(new byte[] {0x80, 0xed, 0x8b, 0xd3, 0xf6, 0xea, 0x26, 0x4f, 0xab, 0x24, 0x8b, 0x8f, 0x2d, 0x29, 0x39, 0x7c});
-			m_ConnectionPointContainer.FindConnectionPoint(ref tmp_guid, out tmp);
-			m_ConnectionPoint = (UCOMIConnectionPoint)tmp;
+			Guid iid = typeof(__JaltaVia).GUID;
+			m_ConnectionPointContainer.FindConnectionPoint(ref iid, out m_ConnectionPoint);
 			m_aEventSinkHelpers = new ArrayList();
 		}
 		 

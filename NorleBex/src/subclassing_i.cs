@@ -121,14 +121,11 @@ namespace NorleBex
         private UCOMIConnectionPoint m_ConnectionPoint;
 
         private void Init() {
-            UCOMIConnectionPoint pCP = null;
-            // Builds the outgoing interface ID from its raw bytes, so the connection point found
-            // must match the GUID declared on __Subclassing.
-            Guid g = new Guid(new byte[] { 140, 88, 161, 62, 123, 116, 162, 72, 132, 158, 14, 193, 233, 251, 170, 246 });
+            // The outgoing interface ID is the GUID declared on __Subclassing.
+            Guid iid = typeof(__Subclassing).GUID;
             // Init runs lazily on the first add_Message and again after the last sink is removed,
             // because remove_Message nulls both fields.
-            this.m_ConnectionPointContainer.FindConnectionPoint(ref g, out pCP);
-            this.m_ConnectionPoint = ((UCOMIConnectionPoint)(pCP));
+            this.m_ConnectionPointContainer.FindConnectionPoint(ref iid, out this.m_ConnectionPoint);
             this.m_aEventSinkHelpers = new ArrayList();
         }
         
@@ -141,13 +138,10 @@ namespace NorleBex
                     this.Init();
                 }
                 __Subclassing_SinkHelper helper = new __Subclassing_SinkHelper();
-                int cookie = 0;
                 // Each handler gets its own sink and its own Advise cookie, so adding the same
-                // handler twice registers two sinks and raises the event twice.
-                this.m_ConnectionPoint.Advise(((object)(helper)), out cookie);
-                // The cookie is kept on the sink because Unadvise needs exactly this value to
-                // detach it.
-                helper.m_dwCookie = cookie;
+                // handler twice registers two sinks and raises the event twice. The cookie is kept
+                // on the sink because Unadvise needs exactly this value to detach it.
+                this.m_ConnectionPoint.Advise(helper, out helper.m_dwCookie);
                 helper.m_MessageDelegate = handler;
                 this.m_aEventSinkHelpers.Add(helper);
             }

@@ -26,9 +26,9 @@ namespace Stubs
         /// </summary>
         public bool bDynamicYearState { get; set; }
 
-        public void set_lState(enumState p0)
+        public void set_lState(enumState lState)
         {
-            this.state = p0;
+            this.state = lState;
         }
 
         public int get_lState()

@@ -147,13 +147,13 @@ namespace AxJaldaNo
             return this.ocx.get_lState();
         }
 
-        public virtual void set_lState(JaldaNo.enumState param0)
+        public virtual void set_lState(JaldaNo.enumState lState)
         {
             if ((this.ocx == null))
             {
                 throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("set_lState", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            this.ocx.set_lState(param0);
+            this.ocx.set_lState(lState);
         }
 
         /// <summary>

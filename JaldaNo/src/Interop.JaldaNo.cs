@@ -50,7 +50,7 @@ namespace JaldaNo
         int lYear { get; set; }
 
         [DispId(1745027073)]
-        void set_lState([In] enumState p0);
+        void set_lState([In] enumState lState);
 
         [DispId(1745027073)]
         int get_lState();
@@ -107,7 +107,7 @@ namespace JaldaNo
         public virtual extern int lYear { get; set; }
 
         [DispId(1745027073)]
-        public virtual extern void set_lState([In] enumState p0);
+        public virtual extern void set_lState([In] enumState lState);
 
         [DispId(1745027073)]
         public virtual extern int get_lState();

@@ -8,10 +8,6 @@ using System.Collections;
 #pragma warning disable 0108
 namespace JaltaVia 
 {
-	#region Structs
-
-	#endregion
-
 	#region Enums
 	[Guid("A01BD224-35E8-4321-820D-D81F8908BBC8")]
 	public enum lCondition
@@ -23,10 +19,6 @@ namespace JaltaVia
 		CON_END_USER = 1,
 		CON_BOTH = 2
 	}
-
-	#endregion
-
-	#region Delegates
 
 	#endregion
 
@@ -241,10 +233,6 @@ namespace JaltaVia
 	}
 
 	#endregion
-
-	#endregion
-
-	#region EventArgs
 
 	#endregion
 
